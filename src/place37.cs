@@ -1,0 +1,78 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// Scene script that loads its flag and routes taps, but its only gimmick has no effect.
+/// </summary>
+public class place37 : MonoBehaviour
+{
+    //場所No.
+    public int placeNo;
+    //オブジェクトグループ
+    public GameObject placeObjects;
+    //タップで反応するオブジェクト
+    public GameObject[] tapAreas;
+    //背景画像差分
+    public GameObject[] bgDiffs;
+
+    //移動ボタンタップ先no.
+    public GameObject leftMovePlaceNo;
+    public GameObject centerMovePlaceNo;
+    public GameObject rightMovePlaceNo;
+
+    private int placeFlagNo;
+
+    public void InitialSetup()
+    {
+        //非表示
+        placeObjects.SetActive(false);
+    }
+
+    public void StartPlace()
+    {
+        //表示
+        placeObjects.SetActive(true);
+
+        //移動ボタンタップ先no.設定
+        GameObject.Find("MoveBtn").GetComponent<MoveBtnController>().SetLeftMovePlaceNo(leftMovePlaceNo);
+        GameObject.Find("MoveBtn").GetComponent<MoveBtnController>().SetCenterMovePlaceNo(centerMovePlaceNo);
+        GameObject.Find("MoveBtn").GetComponent<MoveBtnController>().SetRightMovePlaceNo(rightMovePlaceNo);
+
+        //ギミックフラグ取得
+        placeFlagNo = FlagController.Instance.flagNo[placeNo];
+
+
+    }
+
+    public void EndPlace()
+    {
+        //非表示
+        placeObjects.SetActive(false);
+    }
+
+    public void doGimmick(GameObject _obj)
+    {
+        int tapAreasNo = -1;
+
+        for (int i=0; i<tapAreas.Length; i++)
+        {
+            if(tapAreas[i].name == _obj.name)
+            {
+                tapAreasNo = i;
+            }
+        }
+
+        switch (tapAreasNo)
+        {
+            case 0: gimmick1(); break;
+
+            default: break;
+        }
+    }
+
+
+    //ギミックタップ
+    private void gimmick1()
+    {
+    }
+}

@@ -1,0 +1,73 @@
+using UnityEngine;
+
+public class place5 : MonoBehaviour {
+    public int placeNo;
+    public GameObject placeObjects;
+    public GameObject[] tapAreas;
+    public GameObject[] bgDiffs;
+    
+    //移動先
+    public GameObject leftMovePlaceNo;
+    public GameObject centerMovePlaceNo;
+    public GameObject rightMovePlaceNo;
+
+    public void InitialSetup() {
+        placeObjects.SetActive(false);
+    }
+
+    public void StartPlace() {
+        placeObjects.SetActive(true);
+
+        GameObject.Find("MoveBtn").GetComponent<MoveBtnController>().SetLeftMovePlaceNo(leftMovePlaceNo);
+        GameObject.Find("MoveBtn").GetComponent<MoveBtnController>().SetCenterMovePlaceNo(centerMovePlaceNo);
+        GameObject.Find("MoveBtn").GetComponent<MoveBtnController>().SetRightMovePlaceNo(rightMovePlaceNo);
+
+        // Hides bgDiffs[0] once flag 26 is above zero. The activeInHierarchy check only skips a
+        // call that would change nothing.
+        if (FlagController.Instance.flagNo[26] > 0 && bgDiffs[0].activeInHierarchy)
+        {
+            bgDiffs[0].SetActive(false);
+        }
+    }
+
+    public void EndPlace() {
+        placeObjects.SetActive(false);
+    }
+
+    public void doGimmick(GameObject _obj)
+    {
+        // Stays -1 when no tap area name matches, which reaches the empty default case.
+        int num = -1;
+        for (int i = 0; i < tapAreas.Length; i++)
+        {
+            if (tapAreas[i].name == _obj.name)
+            {
+                num = i;
+            }
+        }
+        switch (num)
+        {
+            case 0:
+                gimmick1();
+                break;
+            default:
+                break;
+        }
+    }
+
+    // ドア
+    private void gimmick1()
+    {
+        // The door moves to place 12 only after flag 26 is above zero. Until then it plays
+        // donotopen1.
+        if (FlagController.Instance.flagNo[26] > 0)
+        {
+            GameObject.Find("GamesceneController").GetComponent<GamesceneController>().MovePlace(12);
+        }
+        else
+        {
+            SoundController.Instance.PlaySE("donotopen1");
+        }
+
+    }
+}

@@ -1,0 +1,59 @@
+using UnityEngine;
+
+public class place9 : MonoBehaviour {
+    public int placeNo;
+    public GameObject placeObjects;
+    public GameObject[] tapAreas;
+    public GameObject[] bgDiffs;
+
+    //移動先
+    public GameObject leftMovePlaceNo;
+    public GameObject centerMovePlaceNo;
+    public GameObject rightMovePlaceNo;
+
+    public void InitialSetup() {
+        placeObjects.SetActive(false);
+    }
+
+    public void StartPlace() {
+        placeObjects.SetActive(true);
+
+        GameObject.Find("MoveBtn").GetComponent<MoveBtnController>().SetLeftMovePlaceNo(leftMovePlaceNo);
+        GameObject.Find("MoveBtn").GetComponent<MoveBtnController>().SetCenterMovePlaceNo(centerMovePlaceNo);
+        GameObject.Find("MoveBtn").GetComponent<MoveBtnController>().SetRightMovePlaceNo(rightMovePlaceNo);
+
+    }
+
+    public void EndPlace() {
+        placeObjects.SetActive(false);
+    }
+
+    public void doGimmick(GameObject _obj)
+    {
+        // Stays -1 when no tap area matches, so the tap is ignored.
+        int num = -1;
+        for (int i = 0; i < tapAreas.Length; i++)
+        {
+            if (tapAreas[i].name == _obj.name)
+            {
+                num = i;
+            }
+        }
+        switch (num)
+        {
+            case 0:
+                gimmick1();
+                break;
+            default:
+                break;
+        }
+    }
+
+    // コピー機
+    private void gimmick1()
+    {
+        // Always moves to place 32, with no flag check.
+        GameObject.Find("GamesceneController").GetComponent<GamesceneController>().MovePlace(32);
+    }
+    
+}
