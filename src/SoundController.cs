@@ -102,6 +102,32 @@ public class SoundController : MonoBehaviour {
 		}
 	}
 
+	/// <summary>
+	/// Plays the effect as PlaySE does and lowers that source's volume to 0 over the seconds, then
+	/// stops it. The fade runs after Update each frame, so Update's volume does not undo it.
+	/// </summary>
+	public void FadeOutSE (string _name, float _time) {
+		// PlaySE takes the first idle source, so that is the one to fade.
+		foreach (AudioSource source in SEsource) {
+			if (!source.isPlaying) {
+				PlaySE (_name);
+				if (source.isPlaying) {
+					StartCoroutine (FadeOut (source, _time));
+				}
+				return;
+			}
+		}
+	}
+
+	private System.Collections.IEnumerator FadeOut (AudioSource _source, float _time) {
+		for (float time = 0; time < _time; time += Time.deltaTime) {
+			_source.volume = volume.SE * (1 - time / _time);
+			yield return null;
+		}
+		_source.volume = 0;
+		_source.Stop ();
+	}
+
 	public void StopSE () {
 		foreach (AudioSource source in SEsource) {
 			source.Stop ();

@@ -149,7 +149,7 @@ public class place34 : MonoBehaviour
             Debug.Log(_val);
 
             //サウンド再生
-            SEController.FadeOutSE("bath-addwater1",1.0f);
+            SoundController.Instance.FadeOutSE("bath-addwater1",1.0f);
 
             //猶予設定
             StartCoroutine(StartDelay(1f));
