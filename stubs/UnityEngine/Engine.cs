@@ -78,7 +78,8 @@ namespace UnityEngine
 		/// </summary>
 		public static void Run(float seconds)
 		{
-			for (int i = 0; i < Math.Round(seconds * 20); i++) Step(0.05f);
+			int frames = (int)Math.Round(seconds * 20);
+			for (int i = 0; i < frames; i++) Step(0.05f);
 		}
 
 		internal static void Call(Component component, string method, object value = null)
