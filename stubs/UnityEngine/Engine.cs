@@ -16,6 +16,7 @@ namespace UnityEngine
 		private static readonly List<Coroutine> coroutines = new List<Coroutine>();
 		private static readonly Dictionary<string, Action> scenes = new Dictionary<string, Action>();
 		private static int frame;
+		private static double clock;
 
 		/// <summary>
 		/// Every object of the loaded scene and of the DontDestroyOnLoad ones, in creation order.
@@ -38,6 +39,7 @@ namespace UnityEngine
 			foreach (GameObject obj in objects.ToArray()) Destroy(obj);
 			coroutines.Clear();
 			sceneToLoad = null;
+			clock = 0;
 			Time.time = 0f;
 		}
 
@@ -46,7 +48,8 @@ namespace UnityEngine
 			if (sceneToLoad != null) LoadScene();
 			frame++;
 			Time.deltaTime = deltaTime;
-			Time.time += deltaTime;
+			clock += deltaTime;
+			Time.time = (float)clock;
 			List<MonoBehaviour> behaviours = new List<MonoBehaviour>();
 			foreach (GameObject obj in objects.ToArray())
 			{
