@@ -28,10 +28,9 @@ public class place20 : MonoBehaviour
 		
 		placeFlagNo = FlagController.Instance.flagNo[placeNo];
 		
-		// A saved 1 is turned back to 0 in memory, so re-entering repeats the reveal step before
-		// the item can be taken.
+		// A saved 1 shows the revealed object again, so the next tap takes the item.
 		if(placeFlagNo == 1){
-		placeFlagNo = 0;				
+		bgDiffs[0].SetActive(true);
 		}
 		
 	}

@@ -44,12 +44,11 @@ public class place31 : MonoBehaviour
         //テグス回収済
         if (placeFlagNo == 1)
         {
-            // A saved 1 is treated as 0 on entry, so the first step's state isn't restored here
-            // and only a saved 2 hides the objects.
-            placeFlagNo = 0;
+            // A saved 1 shows the first step's object again; only a saved 2 hides the objects.
+            bgDiffs[0].SetActive(true);
         }
         //テグス2回収済 = ギミック解除、リアクションオブジェクト非表示
-        if (placeFlagNo > 0)
+        if (placeFlagNo > 1)
         {
             bgDiffs[0].SetActive(false);
             bgDiffs[1].SetActive(false);

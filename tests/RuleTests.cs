@@ -125,6 +125,12 @@ public class RuleTests : GameTest
 		Assert.True(Shows("place35-diff0"));
 		MoveTo(40);
 		Assert.True(Shows("place40-diff0"));
+		MoveTo(20);
+		Tap("spot");
+		MoveTo(1);
+		MoveTo(20);
+		Tap("spot");
+		Assert.True(Shows("item0"));
 	}
 
 	[Fact]
