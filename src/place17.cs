@@ -59,17 +59,17 @@ public class place17 : MonoBehaviour
 	}
 	
 	public void doGimmick(GameObject _obj){
-		int temp = -1;
+		int tapAreasNo = -1;
 		for(int i=0; i<tapAreas.Length ; i++){
 			
 			// Matching is by GameObject name, so if two tap areas share a name, the later index
 			// wins.
 			if(tapAreas[i].name == _obj.name){
-				temp = i;
+				tapAreasNo = i;
 			}
 		}
 		
-		switch(temp){
+		switch(tapAreasNo){
 			case 0:gimmick1();
 			break;
 			

@@ -31,18 +31,18 @@ public class place18 : MonoBehaviour
 	}
 	
 	/// <summary>
-	/// An unmatched name leaves temp at -1, which no case handles, so the tap is ignored.
+	/// An unmatched name leaves tapAreasNo at -1, which no case handles, so the tap is ignored.
 	/// </summary>
 	public void doGimmick(GameObject _obj){
-		int temp = -1;
+		int tapAreasNo = -1;
 		for(int i=0; i<tapAreas.Length ; i++){
 			
 			if(tapAreas[i].name == _obj.name){
-				temp = i;
+				tapAreasNo = i;
 			}
 		}
 		
-		switch(temp){
+		switch(tapAreasNo){
 			case 0:gimmick1();
 			break;
 			

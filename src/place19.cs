@@ -49,15 +49,15 @@ public class place19 : MonoBehaviour
 	}
 	
 	public void doGimmick(GameObject _obj){
-		int temp = -1;
+		int tapAreasNo = -1;
 		for(int i=0; i<tapAreas.Length ; i++){
 			
 			if(tapAreas[i].name == _obj.name){
-				temp = i;
+				tapAreasNo = i;
 			}
 		}
 		
-		switch(temp){
+		switch(tapAreasNo){
 			case 0:gimmick1();
 			break;
 			

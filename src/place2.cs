@@ -34,15 +34,15 @@ public class place2 : MonoBehaviour
 	/// Tap areas are found by name, so renaming one in the scene breaks its action.
 	/// </summary>
 	public void doGimmick(GameObject _obj){
-		int temp = -1;
+		int tapAreasNo = -1;
 		for(int i=0; i<tapAreas.Length ; i++){
 			
 			if(tapAreas[i].name == _obj.name){
-				temp = i;
+				tapAreasNo = i;
 			}
 		}
 		
-		switch(temp){
+		switch(tapAreasNo){
 			case 0:gimmick1();
 			break;
 			

@@ -51,15 +51,15 @@ public class place38 : MonoBehaviour {
     {
         // Stays -1 when no tap area has the tapped name, which falls to the default case and does
         // nothing.
-        int num = -1;
+        int tapAreasNo = -1;
         for (int i = 0; i < tapAreas.Length; i++)
         {
             if (tapAreas[i].name == _obj.name)
             {
-                num = i;
+                tapAreasNo = i;
             }
         }
-        switch (num)
+        switch (tapAreasNo)
         {
             case 0:
                 gimmick1();

@@ -43,15 +43,15 @@ public class place39 : MonoBehaviour {
     public void doGimmick(GameObject _obj)
     {
         // Stays -1 when the tapped object matches no tap area, so the tap is ignored.
-        int num = -1;
+        int tapAreasNo = -1;
         for (int i = 0; i < tapAreas.Length; i++)
         {
             if (tapAreas[i].name == _obj.name)
             {
-                num = i;
+                tapAreasNo = i;
             }
         }
-        switch (num)
+        switch (tapAreasNo)
         {
             case 0:
                 gimmick1();

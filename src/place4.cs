@@ -37,15 +37,15 @@ public class place4 : MonoBehaviour {
     public void doGimmick(GameObject _obj)
     {
         // Stays -1 when no tap area name matches, which reaches the empty default case.
-        int num = -1;
+        int tapAreasNo = -1;
         for (int i = 0; i < tapAreas.Length; i++)
         {
             if (tapAreas[i].name == _obj.name)
             {
-                num = i;
+                tapAreasNo = i;
             }
         }
-        switch (num)
+        switch (tapAreasNo)
         {
             case 0:
                 gimmick1();

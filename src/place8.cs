@@ -30,15 +30,15 @@ public class place8 : MonoBehaviour {
     public void doGimmick(GameObject _obj)
     {
         // Tap area index 0, 1 or 2 selects the gimmick. Any other tap is ignored.
-        int num = -1;
+        int tapAreasNo = -1;
         for (int i = 0; i < tapAreas.Length; i++)
         {
             if (tapAreas[i].name == _obj.name)
             {
-                num = i;
+                tapAreasNo = i;
             }
         }
-        switch (num)
+        switch (tapAreasNo)
         {
             case 0:
                 gimmick1();
