@@ -149,19 +149,19 @@ public class place23 : MonoBehaviour
 	/// </summary>
 	private void checkComplete(){
 		
-		int cnt2 = 0;
+		int clearCnt = 0;
 			if(FlagController.Instance.flagNo[100] > 0){
-				cnt2++;
+				clearCnt++;
 			}
 			if(FlagController.Instance.flagNo[101] > 0){
-				cnt2++;
+				clearCnt++;
 			}
 			if(FlagController.Instance.flagNo[102] > 0){
-				cnt2++;
+				clearCnt++;
 			}
 
 			
-			if(cnt2 == 3){
+			if(clearCnt == 3){
 				placeFlagNo = 1;
 				FlagController.Instance.saveFlag(placeNo,placeFlagNo);
 				

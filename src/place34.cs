@@ -185,7 +185,7 @@ public class place34 : MonoBehaviour
             tapAreas[1].SetActive(false);
 
             //クリア時ディレイ
-            StartCoroutine(StartDelay2(1f));
+            StartCoroutine(ClearDelay(1f));
         }else
         //一つでも違えば
         {
@@ -241,7 +241,7 @@ public class place34 : MonoBehaviour
         }
     }
 
-    private IEnumerator StartDelay2(float _val)
+    private IEnumerator ClearDelay(float _val)
     {
         // After a one-second delay, door-open image 6 is shown.
         yield return new WaitForSeconds(_val);
