@@ -36,7 +36,7 @@ public class ClockDialogManager : MonoBehaviour {
 		}
 		// Disables the buttons before the delayed close so the solved code cannot be changed
 		// during the one second wait.
-		if (correctCnt == 4) {
+		if (correctCnt == inputNumbers.Length) {
 			FlagController.Instance.saveFlag (32, 1);
 			for (int i = 0; i < inputBtns.Length; i++) {
 				inputBtns[i].enabled = false;

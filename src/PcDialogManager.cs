@@ -58,7 +58,7 @@ public class PcDialogManager : MonoBehaviour {
 				correctCnt++;
 			}
 		}
-		if (correctCnt == 3) {
+		if (correctCnt == inputNumbers.Length) {
 			return true;
 		}else {
 			return false;

@@ -24,7 +24,7 @@ public class RcConDialogManager : MonoBehaviour {
 		inputCnt++;
 		// A wrong sequence clears all six slots and hides their result images; a right one sets
 		// flag 33 to 3.
-		if (inputCnt == 6) {
+		if (inputCnt == inputNumbers.Length) {
 			if (checkNumbers() == true) {
 				FlagController.Instance.saveFlag (33, 3);
 				CloseClockDialog();
@@ -47,7 +47,7 @@ public class RcConDialogManager : MonoBehaviour {
 				correctCnt++;
 			}
 		}
-		if (correctCnt == 6) {
+		if (correctCnt == inputNumbers.Length) {
 			return true;
 		}else {
 			return false;

@@ -122,7 +122,7 @@ public class place30 : MonoBehaviour
             }
 
             //すべてクリアした場合（各行が一致）
-            if (clearCnt == 4)
+            if (clearCnt == inputNum.Length)
             {
                 //フラグ変更
                 placeFlagNo = 1;
