@@ -5,12 +5,12 @@ using UnityEngine.UI;
 using Xunit;
 
 /// <summary>
-/// One short test for each job in shared/JOBS.md, played through the example's scenes.
+/// One short test for each thing the game offers, played through the example's scenes.
 /// </summary>
 public class JobTests : GameTest
 {
 	[Fact]
-	public void Job01_StartRequestsTheBannerAndOpensTheTitleKeepingAdmobAndSound()
+	public void StartRequestsTheBannerAndOpensTheTitleKeepingAdmobAndSound()
 	{
 		Assert.Contains("ads: Banner banner requested at Bottom", Printed());
 		Assert.NotNull(GameObject.Find("StartBtn"));
@@ -20,7 +20,7 @@ public class JobTests : GameTest
 	}
 
 	[Fact]
-	public void Job02_TitleFitsTheCameraAndStartsAfterOneSecond()
+	public void TitleFitsTheCameraAndStartsAfterOneSecond()
 	{
 		Assert.Equal(693.33f, Camera.main.orthographicSize, 0.01f);
 		GameObject.Find("StartBtn").GetComponent<Button>().Click();
@@ -32,7 +32,7 @@ public class JobTests : GameTest
 	}
 
 	[Fact]
-	public void Job03_GameSceneShowsPlaceZeroAndTheMoveButtonsMove()
+	public void GameSceneShowsPlaceZeroAndTheMoveButtonsMove()
 	{
 		Tap("StartBtn");
 		Assert.Single(Scenes.Look().Split('\n'), line => line.Trim() == "placeObjects");
@@ -46,7 +46,7 @@ public class JobTests : GameTest
 	}
 
 	[Fact]
-	public void Job04_ALockedDoorPlaysDonotopenUntilItsFlagIsSet()
+	public void ALockedDoorPlaysDonotopenUntilItsFlagIsSet()
 	{
 		Tap("StartBtn", "door", "MoveLeft");
 		Assert.Equal(4, Place);
@@ -60,7 +60,7 @@ public class JobTests : GameTest
 	}
 
 	[Fact]
-	public void Job05_PickingUpFillsTheFirstFreeBoxAndUsingEmptiesIt()
+	public void PickingUpFillsTheFirstFreeBoxAndUsingEmptiesIt()
 	{
 		Tap("StartBtn", "view21", "spot");
 		Assert.True(Shows("box0: item1"));
@@ -73,7 +73,7 @@ public class JobTests : GameTest
 	}
 
 	[Fact]
-	public void Job06_ProgressSurvivesTheTitleAndANewStartUntilRestart()
+	public void ProgressSurvivesTheTitleAndANewStartUntilRestart()
 	{
 		Tap("StartBtn", "view21", "spot", "MenuBtn", "ToTitle", "StartBtn");
 		Assert.Equal(1, Flag(21));
@@ -88,7 +88,7 @@ public class JobTests : GameTest
 	}
 
 	[Fact]
-	public void Job07_PcKeypadRightCodeSetsFlag26AndShowsDoorImage1()
+	public void PcKeypadRightCodeSetsFlag26AndShowsDoorImage1()
 	{
 		Tap("StartBtn", "MoveLeft", "bed", "pc", "key3", "key8", "key5", "enter");
 		Assert.Equal(1, Flag(26));
@@ -98,7 +98,7 @@ public class JobTests : GameTest
 	}
 
 	[Fact]
-	public void Job08_ClockRightDialsSetFlag32AndShowDoorImage3()
+	public void ClockRightDialsSetFlag32AndShowDoorImage3()
 	{
 		Tap("StartBtn");
 		MoveTo(9);
@@ -111,7 +111,7 @@ public class JobTests : GameTest
 	}
 
 	[Fact]
-	public void Job09_RemoteControlRightSixSetFlag33To3()
+	public void RemoteControlRightSixSetFlag33To3()
 	{
 		Tap("StartBtn");
 		SetFlag(33, 2);
@@ -123,7 +123,7 @@ public class JobTests : GameTest
 	}
 
 	[Fact]
-	public void Job10_DartsThreeRightThrowsThenItem10()
+	public void DartsThreeRightThrowsThenItem10()
 	{
 		Tap("StartBtn");
 		Items.itemGet(3);
@@ -151,7 +151,7 @@ public class JobTests : GameTest
 	}
 
 	[Fact]
-	public void Job11_Place30RightTagsSetItsFlagAndMoveTo36()
+	public void Place30RightTagsSetItsFlagAndMoveTo36()
 	{
 		Tap("StartBtn");
 		MoveTo(30);
@@ -169,7 +169,7 @@ public class JobTests : GameTest
 	}
 
 	[Fact]
-	public void Job12_DoorOpenOverlayDisablesTheMoveButtonsUntilClosed()
+	public void DoorOpenOverlayDisablesTheMoveButtonsUntilClosed()
 	{
 		Tap("StartBtn");
 		Items.itemGet(1);
@@ -188,7 +188,7 @@ public class JobTests : GameTest
 	}
 
 	[Fact]
-	public void Job13_Item10OnTheLockEndsTheGame()
+	public void Item10OnTheLockEndsTheGame()
 	{
 		Tap("StartBtn");
 		Items.itemGet(10);
@@ -205,7 +205,7 @@ public class JobTests : GameTest
 	}
 
 	[Fact]
-	public void Job14_MenuOpensClosesAndGoesToTheTitle()
+	public void MenuOpensClosesAndGoesToTheTitle()
 	{
 		Tap("StartBtn", "MenuBtn");
 		Assert.NotNull(GameObject.Find("MenuDialog"));
@@ -216,7 +216,7 @@ public class JobTests : GameTest
 	}
 
 	[Fact]
-	public void Job15_SoundPlaysAnEffectByNameOnAnIdleSource()
+	public void SoundPlaysAnEffectByNameOnAnIdleSource()
 	{
 		Printed();
 		SoundController.Instance.PlaySE("cursor2");
@@ -226,7 +226,7 @@ public class JobTests : GameTest
 	}
 
 	[Fact]
-	public void Job16_EachBannerRequestLoadsANewBottomBanner()
+	public void EachBannerRequestLoadsANewBottomBanner()
 	{
 		Printed();
 		AdmobController admob = GameObject.Find("Admob").GetComponent<AdmobController>();
